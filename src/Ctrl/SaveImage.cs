@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 
@@ -208,7 +210,7 @@ namespace MyScreenCap.Ctrl
             this.cmbFormat.Items.Clear();
 
             DataTable data = new DataTable();
-            data.Columns.Add("Value");
+            data.Columns.Add("Value", typeof(int));
             data.Columns.Add("Disp");
 
             foreach (object[] vals in this.IMAGE_FORMAT)
@@ -231,7 +233,7 @@ namespace MyScreenCap.Ctrl
             this.cmbColor.Items.Clear();
 
             DataTable data = new DataTable();
-            data.Columns.Add("Value");
+            data.Columns.Add("Value", typeof(int));
             data.Columns.Add("Disp");
 
             // One row per enum value, for example 2, 16 and 256, with the number as both value and
@@ -339,6 +341,79 @@ namespace MyScreenCap.Ctrl
                 colorPalette = btm.Palette;
             }
             return colorPalette;
+        }
+
+        /// <summary>
+        /// 色数を減らしたパレットを作って、Gif形式で保存する
+        /// </summary>
+        /// <param name="img">画像</param>
+        /// <param name="filePath">保存先のファイルパス</param>
+        /// <param name="nColors">色数(2, 16, 256)</param>
+        /// <param name="mode">true=RGB(Median-Cut)、false=GrayScale</param>
+        private void SaveGIFWithNewColorTable(Image img, string filePath, uint nColors, bool mode)
+        {
+            ColorPalette palette = GetColorPalette(nColors);
+            int nEntries = palette.Entries.Length;
+            PixelFormat pixelFormat = nEntries > 16 ? PixelFormat.Format8bppIndexed
+                                    : nEntries > 2 ? PixelFormat.Format4bppIndexed : PixelFormat.Format1bppIndexed;
+            int bits = Image.GetPixelFormatSize(pixelFormat);
+
+            // 色ごとの画素の座標、RGBならパレットもMedian-Cutで埋まる
+            Dictionary<Color, List<Point>> colorTable = MedianCut.SetColorPalette(img, palette);
+            if (!mode)
+            {
+                // 黒から白まで等間隔のグレー
+                for (int i = 0; i < nEntries; ++i)
+                {
+                    int level = i * 255 / (nEntries - 1);
+                    palette.Entries[i] = Color.FromArgb(level, level, level);
+                }
+            }
+
+            using (Bitmap bmp = new Bitmap(img.Width, img.Height, pixelFormat))
+            {
+                BitmapData bmpData = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.WriteOnly, pixelFormat);
+                byte[] pixels = new byte[bmpData.Stride * bmp.Height];
+
+                foreach (KeyValuePair<Color, List<Point>> entry in colorTable)
+                {
+                    // RGBなら一番近いパレットの色、GrayScaleなら明るさに近いグレー
+                    int index = mode ? GetNearestIndex(palette, entry.Key)
+                                     : (int)Math.Round(entry.Key.GetBrightness() * (nEntries - 1));
+                    foreach (Point p in entry.Value)
+                    {
+                        // 1画素がbitsビット、上位ビットから左の画素
+                        int bitPos = p.X * bits;
+                        pixels[p.Y * bmpData.Stride + bitPos / 8] |= (byte)(index << (8 - bits - bitPos % 8));
+                    }
+                }
+
+                Marshal.Copy(pixels, 0, bmpData.Scan0, pixels.Length);
+                bmp.UnlockBits(bmpData);
+
+                bmp.Palette = palette;
+                bmp.Save(filePath, ImageFormat.Gif);
+            }
+        }
+
+        /// <summary>
+        /// パレットの中で一番近い色の番号を返す
+        /// </summary>
+        private static int GetNearestIndex(ColorPalette palette, Color color)
+        {
+            int nearest = 0;
+            int minDistance = int.MaxValue;
+            for (int i = 0; i < palette.Entries.Length; ++i)
+            {
+                Color c = palette.Entries[i];
+                int distance = (c.R - color.R) * (c.R - color.R) + (c.G - color.G) * (c.G - color.G) + (c.B - color.B) * (c.B - color.B);
+                if (distance < minDistance)
+                {
+                    nearest = i;
+                    minDistance = distance;
+                }
+            }
+            return nearest;
         }
 
         private void SetEnabled()
