@@ -439,7 +439,7 @@ namespace MyScreenCap
 				// クリップボードに送る
 				if (this.ToClipborad)
 				{
-					Clipboard.SetImage(savedImage);
+					Clipboard.SetImage(new Bitmap(savedImage));
 				}
 
 				// ファイルに保存
