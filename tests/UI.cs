@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -26,6 +27,30 @@ namespace MyScreenCap.Tests
             Pump(300);
             return form;
         }
+
+        /// <summary>Presses Cap! and closes the message box that a file output shows; gives its caption (null: none shown).</summary>
+        public static string Capture(FormMain form)
+        {
+            var caption = CloseMessageBox();
+            Find<Button>(form, "btnCapNow").PerformClick();
+            Pump(300);
+            return caption();
+        }
+
+        /// <summary>FormMain set to write files of the given format (index in the Format list: bmp, jpg, gif, png) into a new folder.</summary>
+        public static string ToFiles(FormMain form, int format)
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            Find<CheckBox>(form, "checkClipboard").Checked = false;
+            Find<CheckBox>(form, "checkFile").Checked = true;
+            Find<Ctrl.DirTextBox>(form, "outputDirectory").DirectoryPath = dir;
+            Find<ComboBox>(form, "cmbFormat").SelectedIndex = format;
+            return dir;
+        }
+
+        public static IEnumerable<Control> All(Control parent)
+            => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         public static T Find<T>(Control parent, string name) where T : Control
             => (T)parent.Controls.Find(name, true).Single();
