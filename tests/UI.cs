@@ -31,10 +31,13 @@ namespace MyScreenCap.Tests
         /// <summary>Presses Cap! and closes the message box that a file output shows; gives its caption (null: none shown).</summary>
         public static string Capture(FormMain form)
         {
-            var caption = CloseMessageBox();
-            Find<Button>(form, "btnCapNow").PerformClick();
-            Pump(300);
-            return caption();
+            string caption = null;
+            using (WhenOpen(f => f.GetType().Name.Contains("MessageBox"), f => { caption = f.Text; f.Close(); }))
+            {
+                Find<Button>(form, "btnCapNow").PerformClick();
+                Pump(300);
+            }
+            return caption;
         }
 
         /// <summary>FormMain set to write files of the given format (index in the Format list: bmp, jpg, gif, png) into a new folder.</summary>
@@ -81,14 +84,6 @@ namespace MyScreenCap.Tests
             };
             timer.Start();
             return timer;
-        }
-
-        /// <summary>Closes the next message box and gives its caption.</summary>
-        public static Func<string> CloseMessageBox()
-        {
-            string caption = null;
-            WhenOpen(f => f.GetType().Name.Contains("MessageBox"), f => { caption = f.Text; f.Close(); });
-            return () => caption;
         }
 
         /// <summary>Runs a program while this one keeps answering X (the clipboard, key grabs); gives its output.</summary>
