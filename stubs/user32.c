@@ -55,6 +55,9 @@ static void *hotkey_thread(void *arg)
             XNextEvent(display, &ev);
             if (ev.type != KeyPress)
                 continue;
+            /* End the grab at once: the keys released after this one (Ctrl, Alt, Shift)
+               go on to the focused window, which would otherwise take them as still held. */
+            XUngrabKeyboard(display, ev.xkey.time);
             unsigned int state = ev.xkey.state & (ShiftMask | ControlMask | Mod1Mask);
             for (int i = 0; i < nhotkeys; i++) {
                 if (hotkeys[i].keycode != ev.xkey.keycode || hotkeys[i].mods != state)

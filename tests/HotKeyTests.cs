@@ -28,6 +28,8 @@ namespace MyScreenCap.Tests
                 UI.Find<ComboBox>(form, "cmbHotKey").SelectedItem = HotKeyRegister.HotKeys.F8;
                 Assert.False(Captures("ctrl+F6"));
                 Assert.True(Captures("alt+F8"));
+                // and the keyboard works on: no modifier is left held
+                Assert.True(UI.Pump(500, () => Control.ModifierKeys == Keys.None));
             }
             // Closed, the form leaves the key free
             Assert.False(Captures("alt+F8"));
