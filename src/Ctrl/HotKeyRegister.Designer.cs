@@ -35,7 +35,7 @@ namespace MyScreenCap.Ctrl
             // checkAlt
             // 
             this.checkAlt.AutoSize = true;
-            this.checkAlt.Location = new System.Drawing.Point(52, 4);
+            this.checkAlt.Location = new System.Drawing.Point(49, 4);
             this.checkAlt.Name = "checkAlt";
             this.checkAlt.Size = new System.Drawing.Size(39, 16);
             this.checkAlt.TabIndex = 1;
@@ -46,7 +46,7 @@ namespace MyScreenCap.Ctrl
             // checkShift
             // 
             this.checkShift.AutoSize = true;
-            this.checkShift.Location = new System.Drawing.Point(97, 4);
+            this.checkShift.Location = new System.Drawing.Point(91, 4);
             this.checkShift.Name = "checkShift";
             this.checkShift.Size = new System.Drawing.Size(49, 16);
             this.checkShift.TabIndex = 2;
@@ -58,9 +58,9 @@ namespace MyScreenCap.Ctrl
             // 
             this.cmbHotKey.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbHotKey.FormattingEnabled = true;
-            this.cmbHotKey.Location = new System.Drawing.Point(152, 2);
+            this.cmbHotKey.Location = new System.Drawing.Point(143, 2);
             this.cmbHotKey.Name = "cmbHotKey";
-            this.cmbHotKey.Size = new System.Drawing.Size(96, 20);
+            this.cmbHotKey.Size = new System.Drawing.Size(66, 20);
             this.cmbHotKey.TabIndex = 3;
             this.cmbHotKey.SelectedIndexChanged += new System.EventHandler(this.HotKey_Changed);
             // 

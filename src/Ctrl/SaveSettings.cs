@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
 using System.Windows.Forms;
 
 namespace MyScreenCap.Ctrl
@@ -33,7 +32,7 @@ namespace MyScreenCap.Ctrl
 			{
 				lines.Add(setting.Key + "=" + setting.Value);
 			}
-			File.WriteAllLines(FilePath, lines, Encoding.UTF8);
+			File.WriteAllLines(FilePath, lines);
 		}
 
 		/// <summary>
@@ -48,7 +47,7 @@ namespace MyScreenCap.Ctrl
 			}
 
 			Dictionary<string, string> settings = new Dictionary<string, string>();
-			foreach (string line in File.ReadAllLines(FilePath, Encoding.UTF8))
+			foreach (string line in File.ReadAllLines(FilePath))
 			{
 				// 値には「=」も入りうるので、最初の「=」で区切る
 				int index = line.IndexOf('=');
