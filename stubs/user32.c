@@ -154,7 +154,8 @@ Window GetForegroundWindow(void)
     if (focus == PointerRoot || focus == None) {
         XQueryPointer(display, DefaultRootWindow(display), &root, &focus, &x, &y, &x, &y, &mask);
     }
-    Window w = focus == None || focus == DefaultRootWindow(display) ? 0 : top_level(focus);
+    /* Nothing focused or under the pointer: the desktop, as on Windows. */
+    Window w = focus == None || focus == DefaultRootWindow(display) ? DefaultRootWindow(display) : top_level(focus);
     pthread_mutex_unlock(&lock);
     return w;
 }

@@ -18,7 +18,7 @@ namespace MyScreenCap.Tests
     {
         public static string SettingsFile => Path.Combine(Application.StartupPath, "MyScreenCap.settings");
 
-        /// <summary>A FormMain as Program makes it, shown, with the settings file as given (null: none).</summary>
+        /// <summary>A FormMain as Program makes it, shown; with no settings file unless it is kept.</summary>
         public static FormMain NewFormMain(bool keepSettings = false)
         {
             if (!keepSettings) File.Delete(SettingsFile);
