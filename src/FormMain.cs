@@ -403,6 +403,11 @@ namespace MyScreenCap
 						}
 						// キャプチャー範囲
 						Rectangle capRect = new Rectangle(left, top, width, height);
+						// A window with nothing left on the primary screen gives no image.
+						if (capRect.Width <= 0 || capRect.Height <= 0)
+						{
+							break;
+						}
 
 						// スクリーンキャプチャー用Bitmap
 						savedImage = new Bitmap(capRect.Width, capRect.Height);
@@ -427,6 +432,7 @@ namespace MyScreenCap
 							// Bitmapをもらってくる
 							savedImage = customRectCapture.BmpRect;
 						}
+						customRectCapture.Dispose();
 					}
 					break;
 				#endregion

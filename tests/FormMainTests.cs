@@ -49,6 +49,11 @@ namespace MyScreenCap.Tests
                 {
                     Assert.Equal(form.ClientSize, image.Size);
                 }
+
+                // wholly off the primary screen: nothing to capture, and no exception
+                form.Location = new Point(Screen.PrimaryScreen.Bounds.Width, 0);
+                UI.Run("xdotool", "windowfocus --sync " + form.Handle);
+                UI.Find<Button>(form, "btnCapNow").PerformClick();
             }
         }
 

@@ -118,6 +118,7 @@ namespace MyScreenCap.Ctrl
                 // null is passed here instead of EventArgs, so handlers must not read e.
                 this._txtChanged.Invoke(this, null);
             }
+            fd.Dispose();
         }
         private void CheckDirPath()
         {

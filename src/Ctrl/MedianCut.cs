@@ -46,6 +46,7 @@ namespace MyScreenCap.Ctrl
                     }
                 }
             }
+            bmp.Dispose();
 
             // 2nd - Finally set the quantized colors to the Image Palette
             List<MedianCutColor> middianCutColors = new List<MedianCutColor>();

@@ -286,6 +286,7 @@ namespace MyScreenCap.Ctrl
                     ImageCodecInfo imgEncoder = GetEncoderInfo(this.mimeType[int.Parse(this.cmbFormat.SelectedValue.ToString())]);
 
                     img.Save(filePath, imgEncoder, encoderParam);
+                    encoderParam.Dispose();
                 }
                 return true;
             }

@@ -33,7 +33,7 @@ namespace MyScreenCap.Ctrl
 			hHook = WinAPI.SetWindowsHookEx(WinAPI.WH_CBT, new WinAPI.HOOKPROC(HookProc), hWndThread, currentThreadID);
 			
 			// ダイアログをモーダル表示
-			return dialog.ShowDialog();
+			return dialog.ShowDialog(ownerWindow);
 		}
 
 
