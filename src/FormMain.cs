@@ -74,7 +74,7 @@ namespace MyScreenCap
 		/// <summary>
 		/// クリップボードに送るか
 		/// </summary>
-		private bool ToClipborad
+		private bool ToClipboard
 		{
 			get
 			{
@@ -443,7 +443,7 @@ namespace MyScreenCap
 			if (savedImage != null)
 			{
 				// クリップボードに送る
-				if (this.ToClipborad)
+				if (this.ToClipboard)
 				{
 					Clipboard.SetImage(new Bitmap(savedImage));
 				}
@@ -506,7 +506,7 @@ namespace MyScreenCap
 				{ Settings.HotKey.ToString(), ((int)this.hotKeyRegister.HotKey).ToString() },
 				// キャプチャー設定
 				{ Settings.CapMode.ToString(), ((int)this.CapMode).ToString() },
-				{ Settings.ToClipboard.ToString(), this.ToClipborad.ToString() },
+				{ Settings.ToClipboard.ToString(), this.ToClipboard.ToString() },
 				{ Settings.ToFile.ToString(), this.ToFile.ToString() },
 				// 保存設定
 				{ Settings.OutputDirPath.ToString(), this.outputDirectory.DirectoryPath },
@@ -566,7 +566,7 @@ namespace MyScreenCap
 			}
 			if ((setting = GetSetting(settingsDic, Settings.ToClipboard.ToString(), ParamType.Bool)) != null)
 			{
-				this.ToClipborad = (bool)setting;
+				this.ToClipboard = (bool)setting;
 			}
 			if ((setting = GetSetting(settingsDic, Settings.ToFile.ToString(), ParamType.Bool)) != null)
 			{

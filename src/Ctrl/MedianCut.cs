@@ -7,7 +7,7 @@ using System.Drawing.Imaging;
 namespace MyScreenCap.Ctrl
 {
     /// <summary>
-    /// Media-CutによるColorPalette作成処理のクラス
+    /// Median-CutによるColorPalette作成処理のクラス
     /// </summary>
     public static class MedianCut
     {
@@ -49,14 +49,14 @@ namespace MyScreenCap.Ctrl
             bmp.Dispose();
 
             // 2nd - Finally set the quantized colors to the Image Palette
-            List<MedianCutColor> middianCutColors = new List<MedianCutColor>();
+            List<MedianCutColor> medianCutColors = new List<MedianCutColor>();
             foreach (var entry in dicColorTable)
             {
-                middianCutColors.Add(new MedianCutColor(entry.Key, entry.Value.Count));
+                medianCutColors.Add(new MedianCutColor(entry.Key, entry.Value.Count));
             }
 
             List<MedianCutBox> medianCutBoxList = new List<MedianCutBox>();
-            medianCutBoxList.Add(new MedianCutBox(middianCutColors));
+            medianCutBoxList.Add(new MedianCutBox(medianCutColors));
 
             // Each pass adds one box, so at most Entries.Length boxes are made. The list's last
             // box is the one to cut next.

@@ -25,12 +25,12 @@ namespace MyScreenCap.Ctrl
 			ownerWindow = owner;
 
 			// オーナーウィンドウのインスタンスハンドルを取得 (-6 = GWL_HINSTANCE)
-			IntPtr hWndThread = WinAPI.GetWindowLong(ownerWindow.Handle, -6);
+			IntPtr hInstance = WinAPI.GetWindowLong(ownerWindow.Handle, -6);
 			// カレントスレッドのスレッドIDを取得
 			IntPtr currentThreadID = WinAPI.GetCurrentThreadId();
 
 			// Hook作成
-			hHook = WinAPI.SetWindowsHookEx(WinAPI.WH_CBT, new WinAPI.HOOKPROC(HookProc), hWndThread, currentThreadID);
+			hHook = WinAPI.SetWindowsHookEx(WinAPI.WH_CBT, new WinAPI.HOOKPROC(HookProc), hInstance, currentThreadID);
 			
 			// ダイアログをモーダル表示
 			return dialog.ShowDialog(ownerWindow);
