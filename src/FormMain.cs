@@ -344,7 +344,7 @@ namespace MyScreenCap
 						// 画面全体サイズを取得
 						Rectangle bounds = Screen.PrimaryScreen.Bounds;
 						// スクリーンキャプチャー用Bitmap
-						savedImage = new Bitmap(bounds.Width, Screen.PrimaryScreen.Bounds.Height);
+						savedImage = new Bitmap(bounds.Width, bounds.Height);
 						// スクリーンキャプチャー
 						using (Graphics g = Graphics.FromImage(savedImage))
 						{

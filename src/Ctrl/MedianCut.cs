@@ -85,9 +85,7 @@ namespace MyScreenCap.Ctrl
             // palette entries, only the first Count entries are written.
             for(int i = 0; i < medianCutBoxList.Count; ++i)
             {
-                MedianCutBox cutBox  = medianCutBoxList[i];
-                Color        setColor = cutBox.Color;
-                palette.Entries[i] = setColor;
+                palette.Entries[i] = medianCutBoxList[i].Color;
             }
 
             return dicColorTable;

@@ -76,7 +76,7 @@ namespace MyScreenCap.Ctrl
 				}
 
 				// dlgの位置を中央に移動
-				WinAPI.SetWindowPos(wParam, (IntPtr)0, dlgx, dlgy, 0, 0, WinAPI.SWP_NOSIZE | WinAPI.SWP_NOZORDER | WinAPI.SWP_NOACTIVATE);
+				WinAPI.SetWindowPos(wParam, IntPtr.Zero, dlgx, dlgy, 0, 0, WinAPI.SWP_NOSIZE | WinAPI.SWP_NOZORDER | WinAPI.SWP_NOACTIVATE);
 
 				// 次のHookを呼び出し、Hookを外して終了
 				IntPtr ret = WinAPI.CallNextHookEx(hHook, nCode, wParam, lParam);
