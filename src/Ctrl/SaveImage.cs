@@ -49,10 +49,10 @@ namespace MyScreenCap.Ctrl
         /// also appended to the saved file name.
         /// </summary>
         readonly object[][] IMAGE_FORMAT = new object[][]{
-                                                new object[]{0, ".bmp"},
-                                                new object[]{1, ".jpg"},
-                                                new object[]{2, ".gif"},
-                                                new object[]{3, ".png"},
+                                                new object[]{(int)SaveImageFormat.Bmp, ".bmp"},
+                                                new object[]{(int)SaveImageFormat.Jpg, ".jpg"},
+                                                new object[]{(int)SaveImageFormat.Gif, ".gif"},
+                                                new object[]{(int)SaveImageFormat.Png, ".png"},
                                             };
         /// <summary>
         /// 画像の色数
